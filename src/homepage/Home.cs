@@ -196,13 +196,13 @@ namespace homepage
             this.btn_minisize.Size = new System.Drawing.Size(14, 13);
             this.btn_minisize.TabIndex = 15;
             this.btn_minisize.UseVisualStyleBackColor = false;
-            this.btn_minisize.Click += new System.EventHandler(this.btn_help_Click);
+            this.btn_minisize.Click += new System.EventHandler(this.btn_minisize_Click);
             // 
             // Home
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.Transparent;
+            this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(1060, 600);
             this.Controls.Add(this.panelDesktop);
             this.Controls.Add(this.panelMenu);
@@ -235,18 +235,30 @@ namespace homepage
             catch (Exception) { }
         }
 
+        //拖动菜单栏移动无边框窗口：按下时记下鼠标与窗口左上角的偏移
+        private Point mouseOffset;
+        private bool isDragging = false;
         private void panelMenu_MouseDown(object sender, EventArgs e)
         {
+            mouseOffset = new Point(Control.MousePosition.X - this.Location.X, Control.MousePosition.Y - this.Location.Y);
+            isDragging = true;
         }
         private void panelMenu_MouseMove(object sender, EventArgs e)
         {
+            if (isDragging)
+            {
+                this.Location = new Point(Control.MousePosition.X - mouseOffset.X, Control.MousePosition.Y - mouseOffset.Y);
+            }
         }
         private void panelMenu_MouseUp(object sender, EventArgs e)
         {
+            isDragging = false;
         }
 
+        //保存绑定的窗口位置与大小，下次启动时恢复
         private void Home_FormClosing(object sender, FormClosingEventArgs e)
         {
+            global::homepage.Properties.Settings.Default.Save();
         }
 
         #region 创建xml文件
@@ -318,6 +330,13 @@ namespace homepage
         //关闭主窗口
         private void btn_close_Click(object sender, EventArgs e)
         {
+            this.Close();
+        }
+
+        //最小化主窗口
+        private void btn_minisize_Click(object sender, EventArgs e)
+        {
+            this.WindowState = FormWindowState.Minimized;
         }
 
         //跳转至帮助页

@@ -1,13 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Plc.Model.Json;
 using System.IO.Ports;
 using System.Threading;
-using Plc.BLL;
-using Plc.Interface;
 using homepage.View.RTU;
-using homepage.Model.RTUmodel;
-using homepage.View.JCShow;
 
 namespace homepage.View.RTU
 {

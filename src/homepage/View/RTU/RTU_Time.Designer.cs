@@ -6,7 +6,6 @@ using homepage.Controller;
 using homepage.Controller.Instru;
 using System.IO.Ports;
 using System.Data.OleDb;
-using homepage.Model;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 

@@ -221,9 +221,8 @@ namespace homepage.View.SERIAL
 					}
 					serialPort_port.RtsEnable = cbSerialPortIsRTS.Checked;
 					serialPort_port.DtrEnable = cbSerialPortIsDTR.Checked;
-					// A threshold of 1 raises DataReceived as soon as any byte is waiting. The 50
-					// ms timeouts bound each blocking read or write.
-					serialPort_port.ReceivedBytesThreshold = 1;
+					// ReceivedBytesThreshold keeps its default of 1 (Mono throws on setting it). The
+					// 50 ms timeouts bound each blocking read or write.
 					serialPort_port.ReadTimeout = 50;
 					serialPort_port.WriteTimeout = 50;
 
@@ -288,10 +287,11 @@ namespace homepage.View.SERIAL
 				//串口名字不存在
 				else 
 				{
-					// The new instance starts with default settings and without the DataReceived
-					// handler attached during initialization. CommPublic.serialPort still refers
-					// to the earlier object.
+					// The new instance starts with default settings; it gets this form's receive
+					// handler and is handed on to CommPublic like the first one.
 					serialPort_port = new SerialPort();
+					serialPort_port.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPortReceiveInformationFunction);
+					CommPublic.serialPort = serialPort_port;
 					
 				}
 				
@@ -448,8 +448,37 @@ namespace homepage.View.SERIAL
 			}
 			return true;
 		}
+		/// <summary>
+		/// 单次发送：文本框中的十六进制字节（可用空格分隔）发送至串口
+		/// </summary>
 		void serialPort_port_sendData(object o ,EventArgs e)
 		{
+			if (!serialPort_port.IsOpen)
+			{
+				MessageBox.Show("串口未打开，请先打开串口！", "提示");
+				return;
+			}
+			string hex = tb_sDataByManualOpenPort.Text.Replace(" ", "");
+			byte[] data = new byte[hex.Length / 2];
+			try
+			{
+				if (hex.Length % 2 != 0)
+				{
+					throw new FormatException();
+				}
+				for (int i = 0; i < data.Length; i++)
+				{
+					data[i] = Convert.ToByte(hex.Substring(i * 2, 2), 16);
+				}
+			}
+			catch (Exception)
+			{
+				MessageBox.Show("请输入十六进制字节，如：AA 55 01", "提示");
+				return;
+			}
+			port_Send(data);
+			sendByteNum += data.Length;
+			lb_sendByteNum.Text = sendByteNum.ToString();
 		}
 		/// <summary>
 		/// 三种不同的保存信息
@@ -668,7 +697,6 @@ namespace homepage.View.SERIAL
 			this.tb_sDataByManualOpenPort.BackColor = System.Drawing.SystemColors.InactiveCaption;
 			this.tb_sDataByManualOpenPort.Location = new System.Drawing.Point(15, 211);
 			this.tb_sDataByManualOpenPort.Name = "tb_sDataByManualOpenPort";
-			this.tb_sDataByManualOpenPort.ReadOnly = true;
 			this.tb_sDataByManualOpenPort.Size = new System.Drawing.Size(199, 21);
 			this.tb_sDataByManualOpenPort.TabIndex = 32;
 			// 
@@ -778,6 +806,15 @@ namespace homepage.View.SERIAL
 			// 
 			this.cb_SerialPortBaudRate.BackColor = System.Drawing.Color.Gainsboro;
 			this.cb_SerialPortBaudRate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cb_SerialPortBaudRate.Items.AddRange(new object[] {
+									"9600",
+									"19200",
+									"38400",
+									"57600",
+									"115200",
+									"4800",
+									"2400",
+									"1200"});
 			this.cb_SerialPortBaudRate.Location = new System.Drawing.Point(14, 88);
 			this.cb_SerialPortBaudRate.MaxDropDownItems = 200;
 			this.cb_SerialPortBaudRate.Name = "cb_SerialPortBaudRate";
@@ -1042,7 +1079,7 @@ namespace homepage.View.SERIAL
 		/// <summary>
 		/// 当配置文件为空的时候，给下面两个文本框赋默认值存到配置文件中
 		/// </summary>
-		public void addParamSetIni()
+		public static void addParamSetIni()
 		{
 			//主机IP地址默认为：192.168.1.200
 			if ((serialPortParamSetIni.ReadIni("Serial", "serverIp")) == null)
