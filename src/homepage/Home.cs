@@ -201,7 +201,7 @@ namespace homepage
             // Home
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.ClientSize = new System.Drawing.Size(1060, 600);
             this.Controls.Add(this.panelDesktop);
@@ -214,7 +214,7 @@ namespace homepage
             this.Location = global::homepage.Properties.Settings.Default.playerLocation;
             this.Name = "Home";
             this.Opacity = 0.99D;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "示例科技调试工具";
             this.TransparencyKey = System.Drawing.Color.FromArgb(((int)(((byte)(11)))), ((int)(((byte)(152)))), ((int)(((byte)(210)))));
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Home_FormClosing);
