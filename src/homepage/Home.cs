@@ -344,7 +344,12 @@ namespace homepage
         {
             // Built from the base directory so the help file is found whatever the working
             // directory is.
-            System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "help/WDJYDL.chm");
+            string helpFile = AppDomain.CurrentDomain.BaseDirectory + "help/WDJYDL.chm";
+            // Mono's shell execute does not hand a document to xdg-open here, so Unix calls it directly.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", "\"" + helpFile + "\"");
+            else
+                System.Diagnostics.Process.Start(helpFile);
         }
         //跳转至数据通道页
         private void btnDTU_Click(object sender, EventArgs e)

@@ -72,7 +72,7 @@ namespace Library.File
             {
                 lines.Insert(sectionEnd, key + "=" + value);
             }
-            System.IO.File.WriteAllLines(path, lines.ToArray(), Encoding.UTF8);
+            System.IO.File.WriteAllLines(path, lines.ToArray(), new UTF8Encoding(false));
         }
 
         private List<string> ReadLines()

@@ -675,6 +675,8 @@ namespace homepage.View.SERIAL
 			this.gb_serialPortInformation.Controls.Add(this.gb_SerialPortParam);
 			this.gb_serialPortInformation.Controls.Add(this.tbSeleteComCommName);
 			this.gb_serialPortInformation.Controls.Add(this.lbSeleteComCommName);
+			// The empty controller group must not cover the open button added after it.
+			this.gb_SerialPortContoller.SendToBack();
 			this.gb_serialPortInformation.Location = new System.Drawing.Point(0, 0);
 			this.gb_serialPortInformation.Name = "gb_serialPortInformation";
 			this.gb_serialPortInformation.Size = new System.Drawing.Size(230, 293);
@@ -1040,6 +1042,7 @@ namespace homepage.View.SERIAL
 			// 
 			// Port
 			// 
+			this.ClientSize = new System.Drawing.Size(232, 300);
 			this.Controls.Add(this.cbAutoScrollReceiveInfo);
 			this.Controls.Add(this.pictureBox1);
 			this.Controls.Add(this.panel2);
