@@ -66,7 +66,7 @@ namespace Gateway
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Timing CreateTimingRecord(short e)
         {
-            return null;
+            return new Timing((ushort)(e + 1), 0, 0, 0, 101, 1231, 0, 0, 0, 0, 0, 0, 0, 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
