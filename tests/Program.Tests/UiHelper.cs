@@ -5,6 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using homepage.View.SERIAL;
 
+// Every test drives the same static serial port and message loop, one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Program.Tests
 {
     /// <summary>
@@ -72,9 +75,14 @@ namespace Program.Tests
             return texts;
         }
 
-        static IEnumerable<Form> Cast(this FormCollection forms)
+        public static IEnumerable<Form> Cast(this FormCollection forms)
         {
             foreach (Form f in forms) yield return f;
+        }
+
+        public static IEnumerable<T> Cast<T>(this System.Collections.IEnumerable items)
+        {
+            foreach (T item in items) yield return item;
         }
 
         /// <summary>Opens the stand-in's port on a serial page, as a user does: scan, pick, open.</summary>
@@ -88,6 +96,7 @@ namespace Program.Tests
             Get<ComboBox>(port, "cb_SerialPortID").SelectedItem = StandInPort;
             Get<ComboBox>(port, "cb_SerialPortBaudRate").SelectedItem = "9600";
             Get<ComboBox>(port, "cb_SerialPortDataBits").SelectedItem = "8";
+            Get<ComboBox>(port, "cb_SerialPortParity").SelectedItem = "无";
             port.OpenSerialPort();
             return port;
         }

@@ -1052,7 +1052,8 @@ namespace homepage.View.SERIAL
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.btnCloseClick);
 			this.ResumeLayout(false);
 			this.PerformLayout();
-			// 加载串口参数内容
+			// 加载串口参数内容（先扫描，保存的串口名才能在下拉框中选中）
+			bu_SerialPortScanStart_Click(null, null);
 			readParamSetIni();
 			saveReceiveInfo();
 
