@@ -40,7 +40,8 @@ namespace Gateway
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static ParameterBlock CreateTag(short e)
         {
-            return null;
+            // Modbus 主站条目的缺省值：串口1、Modbus-RTU、功能码 03、从站地址 1，其余为 0
+            return new ParameterBlock(0, 0, 0, 0, 0, 3, 0, 1, 0);
         }
 
         public static List<string[]> TagNames;
