@@ -556,7 +556,8 @@ namespace homepage.View.RTU
             // panelGrid
             // 
             this.panelGrid.Controls.Add(this.dgvView);
-            this.panelGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelGrid.Location = new System.Drawing.Point(6, 22);
+            this.panelGrid.Size = new System.Drawing.Size(762, 470);
             // 
             // dgvView
             // 
@@ -581,42 +582,42 @@ namespace homepage.View.RTU
             // column1
             // 
             this.column1.HeaderText = "序号";
-            this.column1.Width = 50;
+            this.column1.Width = 60;
             // 
             // column2
             // 
             this.column2.HeaderText = "端口";
-            this.column2.Width = 80;
+            this.column2.Width = 90;
             // 
             // column3
             // 
             this.column3.HeaderText = "协议标准";
-            this.column3.Width = 110;
+            this.column3.Width = 130;
             // 
             // column4
             // 
             this.column4.HeaderText = "功能码";
-            this.column4.Width = 70;
+            this.column4.Width = 80;
             // 
             // column5
             // 
             this.column5.HeaderText = "从站地址";
-            this.column5.Width = 80;
+            this.column5.Width = 90;
             // 
             // column6
             // 
             this.column6.HeaderText = "寄存器号";
-            this.column6.Width = 90;
+            this.column6.Width = 100;
             // 
             // column7
             // 
             this.column7.HeaderText = "HRID";
-            this.column7.Width = 80;
+            this.column7.Width = 90;
             // 
             // column8
             // 
             this.column8.HeaderText = "SFMRD";
-            this.column8.Width = 80;
+            this.column8.Width = 90;
             // 
             // timerPoll
             // 
