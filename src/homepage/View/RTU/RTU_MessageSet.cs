@@ -313,6 +313,7 @@ namespace homepage.View.RTU
             // 
             this.cboId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboId.Location = new System.Drawing.Point(100, 25);
+            this.cboId.MaxDropDownItems = 12;
             this.cboId.Size = new System.Drawing.Size(100, 20);
             this.cboId.SelectedIndexChanged += new System.EventHandler(this.OnIdChanged);
             // 
