@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using homepage.View.RTU;
 using Xunit;
 
-// 各测试类共用一个串口和消息循环，不能并行
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Program.Tests
 {
     public class RTU_MessageSetTests
