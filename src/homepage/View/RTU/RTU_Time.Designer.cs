@@ -285,13 +285,13 @@ namespace homepage.View.RTU
 			b[p + 6] = (byte)t.Second;
 		}
 
-		//字节不成日期（如未写过的全 0）时取今天
+		//字节不成日期（如未写过的全 0）或超出日期控件的范围时取今天
 		private static DateTime GetTime(byte[] b, int p)
 		{
 			try
 			{
 				DateTime t = new DateTime(b[p] << 8 | b[p + 1], b[p + 2], b[p + 3], b[p + 4], b[p + 5], b[p + 6]);
-				if (t.Year >= 1753 && t.Year < 9999)
+				if (t.Year > 1752 && t.Year < 9998)
 					return t;
 			}
 			catch (ArgumentException)
