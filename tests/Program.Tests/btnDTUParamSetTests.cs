@@ -1,8 +1,8 @@
 using System.IO;
-using System.Windows.Forms;
-using FENROTRA.User.Tool;
+using System.Reflection;
 using homepage.Controller;
 using homepage.View.DTU;
+using homepage.View.SERIAL;
 using Xunit;
 
 namespace Program.Tests
@@ -16,39 +16,60 @@ namespace Program.Tests
             return page;
         }
 
+        /// <summary>Points the serial page and this page at a settings file of the test's own.</summary>
+        static void UseIni(object ini)
+        {
+            foreach (System.Type t in new[] { typeof(Port), typeof(btnDTUParamSet) })
+                t.GetField("serialPortParamSetIni", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, ini);
+        }
+
+        static btnDTUParamSet Restart()
+        {
+            btnDTUParamSet.serverIp = btnDTUParamSet.serverPort = null;
+            return Open();
+        }
+
         [Fact]
         public void WrittenAddressComesBackAfterRestartAndRead()
         {
             UiHelper.OpenStandInPort();
-            btnDTUParamSet page = Open();
-            page.txtServerIp.Text = "10.0.255.7";
-            page.txtServerPort.Text = "65535";
-            Assert.Contains("写入成功！", UiHelper.Answering(() =>
+            object shared = UiHelper.Get<object>(typeof(Port), "serialPortParamSetIni");
+            string ini = Path.Combine(Path.GetTempPath(), "dtu-test-" + System.Guid.NewGuid() + ".ini");
+            UseIni(new Library.File.IniFiles(ini));
+            try
             {
-                UiHelper.Click(page, "btnWrite");
-                UiHelper.WaitFor(() => btnDTUParamSet.wupdataflag == 0);
-            }));
-            page.Close();
+                btnDTUParamSet page = Restart();
+                Assert.Equal("192.168.1.200", page.txtServerIp.Text);
+                Assert.Equal("12345", page.txtServerPort.Text);
+                page.txtServerIp.Text = "10.0.255.7";
+                page.txtServerPort.Text = "65535";
+                Assert.Contains("写入成功！", UiHelper.Answering(() =>
+                {
+                    UiHelper.Click(page, "btnWrite");
+                    UiHelper.WaitFor(() => btnDTUParamSet.wupdataflag == 0);
+                }));
+                page.Close();
+                page = Restart();
+                Assert.Equal("10.0.255.7", page.txtServerIp.Text);
+                page.Close();
 
-            // 重启且配置文件是新的：先显示默认值
-            string ini = Application.StartupPath + SerialPortParam._SERIAL_PORT_PARAM_INI_PATH;
-            File.WriteAllLines(ini, System.Array.FindAll(File.ReadAllLines(ini), l => !l.StartsWith("server")));
-            btnDTUParamSet.serverIp = btnDTUParamSet.serverPort = null;
-            page = Open();
-            Assert.Equal("192.168.1.200", page.txtServerIp.Text);
-            Assert.Equal("12345", page.txtServerPort.Text);
-
-            Assert.Contains("读取成功！", UiHelper.Answering(() =>
+                // 新的配置文件：读取取回设备里的值
+                File.Delete(ini);
+                page = Restart();
+                Assert.Contains("读取成功！", UiHelper.Answering(() =>
+                {
+                    UiHelper.Click(page, "btnRead");
+                    UiHelper.WaitFor(() => btnDTUParamSet.rupdataflag == 0);
+                }));
+                Assert.Equal("10.0.255.7", page.txtServerIp.Text);
+                Assert.Equal("65535", page.txtServerPort.Text);
+                page.Close();
+            }
+            finally
             {
-                UiHelper.Click(page, "btnRead");
-                UiHelper.WaitFor(() => btnDTUParamSet.rupdataflag == 0);
-            }));
-            Assert.Equal("10.0.255.7", page.txtServerIp.Text);
-            Assert.Equal("65535", page.txtServerPort.Text);
-            page.Close();
-            page = Open();
-            Assert.Equal("10.0.255.7", page.txtServerIp.Text);
-            page.Close();
+                UseIni(shared);
+                File.Delete(ini);
+            }
         }
 
         [Fact]
