@@ -359,7 +359,9 @@ namespace homepage
             // A form must stop being top level before it can be added to a panel, or the add
             // throws.
             frmDTU.TopLevel = false;
-            // Each click builds a fresh page, and clearing first keeps only one page in the panel.
+            // Each click builds a fresh page; the previous one is disposed, so only one page is in
+            // the panel and no window handles pile up.
+            while (this.panelDesktop.Controls.Count > 0) this.panelDesktop.Controls[0].Dispose();  //释放上一页
             this.panelDesktop.Controls.Clear();  //先清空容器再Add                
             this.panelDesktop.Controls.Add(frmDTU);
             frmDTU.Show();
@@ -370,6 +372,7 @@ namespace homepage
             Form frmRTU = new homepage.View.RTU.RTUParamSet();
             rtu = frmRTU as homepage.View.RTU.RTUParamSet;
             frmRTU.TopLevel = false;
+            while (this.panelDesktop.Controls.Count > 0) this.panelDesktop.Controls[0].Dispose();  //释放上一页
             this.panelDesktop.Controls.Clear();  //先清空容器再Add                
             this.panelDesktop.Controls.Add(frmRTU);
             frmRTU.Show();
@@ -381,6 +384,7 @@ namespace homepage
             Form frmPort = new homepage.View.SERIAL.Port();
             port = frmPort as homepage.View.SERIAL.Port;
             frmPort.TopLevel = false;
+            while (this.panelDesktop.Controls.Count > 0) this.panelDesktop.Controls[0].Dispose();  //释放上一页
             this.panelDesktop.Controls.Clear();  //先清空容器再Add                
             this.panelDesktop.Controls.Add(frmPort);
             frmPort.Show();

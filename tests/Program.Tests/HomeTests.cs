@@ -24,6 +24,15 @@ namespace Program.Tests
         }
 
         [Fact]
+        public void MinimizeButtonMinimizes()
+        {
+            Home home = new Home();
+            UiHelper.Call(UiHelper.Get<Button>(home, "btn_minisize"), "OnClick", System.EventArgs.Empty);
+            Assert.Equal(FormWindowState.Minimized, home.WindowState);
+            home.Dispose();
+        }
+
+        [Fact]
         public void MenuButtonsOpenTheirPages()
         {
             Home home = new Home();

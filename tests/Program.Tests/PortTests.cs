@@ -1,4 +1,7 @@
+using System.ComponentModel;
+using System.IO;
 using System.IO.Ports;
+using System.Reflection;
 using System.Windows.Forms;
 using FENROTRA.User.Tool;
 using homepage.View.SERIAL;
@@ -44,9 +47,81 @@ namespace Program.Tests
             if (Line.IsOpen) port.OpenSerialPort();
             UiHelper.Get<CheckBox>(port, "cbSerialPortManualOpen").Checked = true;
             UiHelper.Get<TextBox>(port, "tb_serialPortManualName").Text = "/dev/ttyNONE";
-            Assert.True(port.OpenSerialPort());
+            Assert.Equal(new[] { "串口打开失败，请检查串口及其参数！" }, UiHelper.Answering(() => UiHelper.Click(port, "btnSerialPortReScan")));
             Assert.False(Line.IsOpen);
             Assert.Same(Line, CommPublic.serialPort);
+            Assert.True(UiHelper.Get<Button>(port, "btnSerialPortReScan").Enabled);
+
+            // The replacement port still hands its frames to the page.
+            UiHelper.Get<CheckBox>(port, "cbSerialPortManualOpen").Checked = false;
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortID").SelectedItem = UiHelper.StandInPort;
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortBaudRate").SelectedItem = "9600";
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortDataBits").SelectedItem = "8";
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortParity").SelectedItem = "无";
+            Assert.True(port.OpenSerialPort());
+            lock (CommVariable.cmdpackLock) CommVariable.readlist_recamda.Clear();
+            Port.port_Send(new byte[] { 0xAA, 0x55, 0x01, 0x08, 0x03, 0x00, 0x10, 0x04, 0x1F });
+            Assert.True(UiHelper.WaitFor(() => { lock (CommVariable.cmdpackLock) return CommVariable.readlist_recamda.Count == 1; }));
+            port.OpenSerialPort();
+        }
+
+        [Fact]
+        public void ManualModeOpensTheTypedName()
+        {
+            Port port = new Port();
+            port.Show();
+            if (Line.IsOpen) port.OpenSerialPort();
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortID").SelectedIndex = -1;
+            UiHelper.Get<CheckBox>(port, "cbSerialPortManualOpen").Checked = true;
+            UiHelper.Get<TextBox>(port, "tb_serialPortManualName").Text = UiHelper.StandInPort;
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortBaudRate").SelectedItem = "9600";
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortDataBits").SelectedItem = "8";
+            UiHelper.Get<ComboBox>(port, "cb_SerialPortParity").SelectedItem = "无";
+            UiHelper.Click(port, "btnSerialPortReScan");
+            Assert.True(Line.IsOpen);
+            Assert.Equal(UiHelper.StandInPort, Line.PortName);
+            port.OpenSerialPort();
+        }
+
+        [Fact]
+        public void FailedOpenTellsTheUserAndLeavesTheSettingsOpen()
+        {
+            Port port = UiHelper.OpenStandInPort();
+            port.OpenSerialPort();
+            Button open = UiHelper.Get<Button>(port, "btnSerialPortReScan");
+            ComboBox stopBits = UiHelper.Get<ComboBox>(port, "cb_SerialPortStopBits");
+            // The port refuses stop bits 0.
+            stopBits.SelectedItem = "0";
+            Assert.Equal(new[] { "串口打开失败，请检查串口及其参数！" }, UiHelper.Answering(() => UiHelper.Click(port, "btnSerialPortReScan")));
+            Assert.True(open.Enabled);
+            stopBits.SelectedItem = "1";
+            // A listed port that does not open, like an unplugged adapter.
+            string unplugged = "/dev/ttyUSB99";
+            System.Diagnostics.Process.Start("ln", "-sf /nonexistent " + unplugged).WaitForExit();
+            try
+            {
+                UiHelper.Click(port, "bu_SerialPortScanStart");
+                UiHelper.Get<ComboBox>(port, "cb_SerialPortID").SelectedItem = unplugged;
+                Assert.False(port.OpenSerialPort());
+            }
+            finally
+            {
+                File.Delete(unplugged);
+            }
+            Assert.False(Line.IsOpen);
+            Assert.NotEqual("串口关闭", open.Text);
+            Assert.True(open.Enabled);
+            Assert.True(UiHelper.Get<GroupBox>(port, "gb_SerialPortContoller").Enabled);
+        }
+
+        [Fact]
+        public void EachNewPageReplacesTheReceiveHandler()
+        {
+            new Port();
+            new Port();
+            EventHandlerList events = (EventHandlerList)typeof(Component)
+                .GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Line);
+            Assert.Single(events[UiHelper.Get<object>(Line, "data_received")].GetInvocationList());
         }
 
         [Fact]

@@ -13,6 +13,8 @@ namespace homepage.View.SERIAL
 	{
 		//声明串口
 		private static System.IO.Ports.SerialPort serialPort_port = new System.IO.Ports.SerialPort();
+		//静态串口上注册的接收处理函数（最新串口页的）
+		private static System.IO.Ports.SerialDataReceivedEventHandler receiveHandler;
 		
 		//是否程序运行
 		bool isRun;
@@ -78,9 +80,8 @@ namespace homepage.View.SERIAL
 		System.Windows.Forms.Label lbSeleteComCommName ;
 		System.Windows.Forms.Button btnSaveParam ;
 		/// <summary>
-		/// InitializeComponent also loads the INI settings and adds this form's receive handler to
-		/// the static port. Each new Port instance therefore adds another handler to the same
-		/// SerialPort.
+		/// InitializeComponent also loads the INI settings and puts this form's receive handler on
+		/// the static port in place of the previous form's, so the port keeps one handler.
 		/// </summary>
 		public Port()
 		{
@@ -137,7 +138,7 @@ namespace homepage.View.SERIAL
 		}
 		/// <summary>
 		/// Toggles the port. If the static port is closed it tries to open it, otherwise it closes
-		/// it. Returns false only when opening throws.
+		/// it. Returns false when the port could not be opened.
 		/// </summary>
 		public  bool OpenSerialPort()
 		{
@@ -165,7 +166,7 @@ namespace homepage.View.SERIAL
 				else
 				{
 					isSerialPortNameExist = SerialPortNameHandle.IsSerialPortNameExist(cb_SerialPortID.Text);
-					if(isSerialPortNameExist == false)
+					if(isSerialPortNameExist == false && cb_SerialPortID.Text!="")
 					{
 						serialPort_port.PortName = cb_SerialPortID.Text;
 						tb_serialPortManualName.Text = cb_SerialPortID.Text;
@@ -175,64 +176,64 @@ namespace homepage.View.SERIAL
 				//如果串口名字存在，加载初始化串口参数
 				if (isSerialPortNameExist == true)
 				{
-					serialPort_port.PortName = cb_SerialPortID.Text;
-					// The baud and data-bit text must be numeric. These conversions are outside
-					// the try block, so an empty or non-numeric value throws to the caller.
-					serialPort_port.BaudRate = Convert.ToInt32(cb_SerialPortBaudRate.Text);
-					serialPort_port.DataBits = Convert.ToInt16(cb_SerialPortDataBits.Text);
-					// A parity or stop-bit text that matches no case leaves the port's previous
-					// value in place.
-					switch (cb_SerialPortParity.Text)
-					{
-						case "无":
-							serialPort_port.Parity = Parity.None;
-							break;
-						case "奇校验":
-							serialPort_port.Parity = Parity.Odd;
-							break;
-						case "偶校验":
-							serialPort_port.Parity = Parity.Even;
-							break;
-						case "标志校验":
-							serialPort_port.Parity = Parity.Mark;
-							break;
-						case "空格校验":
-							serialPort_port.Parity = Parity.Space;
-							break;
-						default:
-							break;
-					}
-					switch (cb_SerialPortStopBits.Text)
-					{
-						case "0":
-							serialPort_port.StopBits =  StopBits.None;
-							break;
-						case "1":
-							serialPort_port.StopBits =  StopBits.One;
-							break;
-						case "1.5":
-							serialPort_port.StopBits =  StopBits.OnePointFive;
-							break;
-						case "2":
-							serialPort_port.StopBits =   StopBits.Two;
-							break;
-						default:
-							break;
-					}
-					serialPort_port.RtsEnable = cbSerialPortIsRTS.Checked;
-					serialPort_port.DtrEnable = cbSerialPortIsDTR.Checked;
-					// ReceivedBytesThreshold keeps its default of 1 (Mono throws on setting it). The
-					// 50 ms timeouts bound each blocking read or write.
-					serialPort_port.ReadTimeout = 50;
-					serialPort_port.WriteTimeout = 50;
-
 					try
 					{
+						//手动输入模式用手动输入的串口名字，否则用扫描选择的串口名字
+						serialPort_port.PortName = (cbSerialPortManualOpen.Checked==true && tb_serialPortManualName.Text!="") ? tb_serialPortManualName.Text : cb_SerialPortID.Text;
+						// The baud and data-bit text must be numeric. An empty or non-numeric value,
+						// like a stop-bit value the port rejects, throws into the catch below.
+						serialPort_port.BaudRate = Convert.ToInt32(cb_SerialPortBaudRate.Text);
+						serialPort_port.DataBits = Convert.ToInt16(cb_SerialPortDataBits.Text);
+						// A parity or stop-bit text that matches no case leaves the port's previous
+						// value in place.
+						switch (cb_SerialPortParity.Text)
+						{
+							case "无":
+								serialPort_port.Parity = Parity.None;
+								break;
+							case "奇校验":
+								serialPort_port.Parity = Parity.Odd;
+								break;
+							case "偶校验":
+								serialPort_port.Parity = Parity.Even;
+								break;
+							case "标志校验":
+								serialPort_port.Parity = Parity.Mark;
+								break;
+							case "空格校验":
+								serialPort_port.Parity = Parity.Space;
+								break;
+							default:
+								break;
+						}
+						switch (cb_SerialPortStopBits.Text)
+						{
+							case "0":
+								serialPort_port.StopBits =  StopBits.None;
+								break;
+							case "1":
+								serialPort_port.StopBits =  StopBits.One;
+								break;
+							case "1.5":
+								serialPort_port.StopBits =  StopBits.OnePointFive;
+								break;
+							case "2":
+								serialPort_port.StopBits =   StopBits.Two;
+								break;
+							default:
+								break;
+						}
+						serialPort_port.RtsEnable = cbSerialPortIsRTS.Checked;
+						serialPort_port.DtrEnable = cbSerialPortIsDTR.Checked;
+						// ReceivedBytesThreshold keeps its default of 1 (Mono throws on setting it). The
+						// 50 ms timeouts bound each blocking read or write.
+						serialPort_port.ReadTimeout = 50;
+						serialPort_port.WriteTimeout = 50;
+
 						
                         // Only PortName_Invalid and COM_Isused always trigger a rescan. Exception
                         // triggers one only in scan mode and only when the port name has
-                        // disappeared. Every status that does not throw falls through to the UI
-                        // switch below.
+                        // disappeared. Only a port that is open afterwards locks the UI below.
                         COMMHelper.openCOMMStatus status =
                         COMMHelper.openCOMM(serialPort_port, serialPort_port.BaudRate);
                         if (status == COMMHelper.openCOMMStatus.SUC)
@@ -272,14 +273,20 @@ namespace homepage.View.SERIAL
 					catch (Exception)
 					{
 						//捕捉异常，确保串口打开失败时不会使程序崩溃
+						btnSerialPortReScan.Enabled = true;
+						return false;
+					}
+					//串口没有打开（名字无效、被占用或打开异常）：不锁定界面，可再次打开
+					if (serialPort_port.IsOpen == false)
+					{
+						btnSerialPortReScan.Enabled = true;
 						return false;
 					}
 
-					//串口打开成功或文件打开异常 都初始化UI界面
+					//串口打开成功 初始化UI界面
 					gb_SerialPortContoller.Enabled = false;
-					// This runs for every returned status, including failed opens. The parameter
-					// group and scan button are locked, and the main button becomes the close
-					// button.
+					// The parameter group and scan button are locked, and the main button becomes
+					// the close button.
 					bu_SerialPortScanStart.Enabled = false;
 					btnSerialPortReScan.Text = "串口关闭";
 					btnSerialPortReScan.Enabled = true;
@@ -287,11 +294,13 @@ namespace homepage.View.SERIAL
 				//串口名字不存在
 				else 
 				{
-					// The new instance starts with default settings; it gets this form's receive
-					// handler and is handed on to CommPublic like the first one.
+					// The new instance starts with default settings; it gets the receive handler
+					// and is handed on to CommPublic like the first one.
 					serialPort_port = new SerialPort();
-					serialPort_port.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPortReceiveInformationFunction);
+					serialPort_port.DataReceived += receiveHandler;
 					CommPublic.serialPort = serialPort_port;
+					btnSerialPortReScan.Enabled = true;
+					return false;
 					
 				}
 				
@@ -320,7 +329,10 @@ namespace homepage.View.SERIAL
 		/// <param name="e"></param>
 		void btnSerialPortReScan_Click(object o, EventArgs e)
 		{
-			OpenSerialPort();
+			if (OpenSerialPort() == false)
+			{
+				MessageBox.Show("串口打开失败，请检查串口及其参数！", "提示");
+			}
 		}
 
 		/// <summary>
@@ -419,9 +431,8 @@ namespace homepage.View.SERIAL
                     else
                     {
                         inList.Clear();
-                        // Returning here leaves any further bytes in the driver buffer. They are
-                        // read on a later DataReceived event.
-                        return;
+                        // A byte that starts no frame is dropped, and the bytes after it are read on.
+                        continue;
                     }
                 }
 
@@ -1058,7 +1069,10 @@ namespace homepage.View.SERIAL
 			saveReceiveInfo();
 
 			CommPublic.serialPort = serialPort_port;
-			serialPort_port.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPortReceiveInformationFunction);
+			// 静态串口只保留最新串口页的接收处理函数，换下先前页的
+			serialPort_port.DataReceived -= receiveHandler;
+			receiveHandler = new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPortReceiveInformationFunction);
+			serialPort_port.DataReceived += receiveHandler;
 
 		}
 		
