@@ -38,7 +38,7 @@ namespace Gateway
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static ParameterBlock CreateTag(short e)
+        public static ParameterBlock CreateTag(short index)
         {
             // Modbus 主站条目的缺省值：串口1、Modbus-RTU、功能码 03、从站地址 1，其余为 0
             return new ParameterBlock(0, 0, 0, 0, 0, 3, 0, 1, 0);
@@ -65,9 +65,9 @@ namespace Gateway
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static Timing CreateTimingRecord(short e)
+        public static Timing CreateTimingRecord(short index)
         {
-            return new Timing((ushort)(e + 1), 0, 0, 0, 101, 1231, 0, 0, 0, 0, 0, 0, 0, 0);
+            return new Timing((ushort)(index + 1), 0, 0, 0, 101, 1231, 0, 0, 0, 0, 0, 0, 0, 0);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -62,7 +62,7 @@ namespace homepage.View.RTU
             InitializeComponent();
         }
 
-        private void OnTimerTick(object e, EventArgs o)
+        private void OnTimerTick(object sender, EventArgs e)
         {
             byte[] bytes;
             if (rupdataflag == 1 && (bytes = ParamController.TakeBlock(regstart)) != null)
@@ -89,20 +89,20 @@ namespace homepage.View.RTU
             }
         }
 
-        private bool CanRead(short e)
+        private bool CanRead(short id)
         {
-            // e: 当前选中的短信序号；编辑框中未更新的修改会被读取覆盖
-            if (e >= 0 && txtInfo.Text != messages[e])
+            // id: 当前选中的短信序号；编辑框中未更新的修改会被读取覆盖
+            if (id >= 0 && txtInfo.Text != messages[id])
             {
-                MessageBox.Show(string.Format("第{0}条短信已修改但未更新，请先点击“更新”或“取消”！", e + 1), "提示");
+                MessageBox.Show(string.Format("第{0}条短信已修改但未更新，请先点击“更新”或“取消”！", id + 1), "提示");
                 return false;
             }
             return true;
         }
 
-        private bool CanWrite(short e)
+        private bool CanWrite(short id)
         {
-            if (!CanRead(e))
+            if (!CanRead(id))
             {
                 return false;
             }
@@ -117,15 +117,15 @@ namespace homepage.View.RTU
             return true;
         }
 
-        private void UpdateRemainWords(short e)
+        private void UpdateRemainWords(short byteCount)
         {
-            // e: 编辑框中文本的 GB2312 字节数
-            int remain = Share - e;
+            // byteCount: 编辑框中文本的 GB2312 字节数
+            int remain = Share - byteCount;
             lblRemainWordsNum.Text = remain.ToString();
             lblRemainWordsNum.ForeColor = remain < 0 ? System.Drawing.Color.Red : System.Drawing.SystemColors.ControlText;
         }
 
-        private void OnFormLoad(object e, EventArgs o)
+        private void OnFormLoad(object sender, EventArgs e)
         {
             toolTip.SetToolTip(txtInfo, string.Format("每条短信最多{0}字节，一个汉字占2字节", Share));
             for (int i = 0; i < listnum; i++)
@@ -165,7 +165,7 @@ namespace homepage.View.RTU
             return true;
         }
 
-        private void OnCopyClick(object e, EventArgs o)
+        private void OnCopyClick(object sender, EventArgs e)
         {
             // 把选中短信复制到下一条，并选中下一条
             int id = cboId.SelectedIndex;
@@ -179,28 +179,28 @@ namespace homepage.View.RTU
             cboId.SelectedIndex = id + 1;
         }
 
-        private void OnCellEndEdit(object e, DataGridViewCellEventArgs o)
+        private void OnCellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (o.ColumnIndex != 1)
+            if (e.ColumnIndex != 1)
             {
                 return;
             }
-            DataGridViewCell cell = dgvView.Rows[o.RowIndex].Cells[1];
+            DataGridViewCell cell = dgvView.Rows[e.RowIndex].Cells[1];
             string text = cell.Value == null ? "" : cell.Value.ToString();
             if (!Fits(text))
             {
                 MessageBox.Show(string.Format("短信超过{0}字节或含有无法保存的字符！", Share), "提示");
-                cell.Value = messages[o.RowIndex];
+                cell.Value = messages[e.RowIndex];
                 return;
             }
-            messages[o.RowIndex] = text;
-            if (o.RowIndex == cboId.SelectedIndex)
+            messages[e.RowIndex] = text;
+            if (e.RowIndex == cboId.SelectedIndex)
             {
                 txtInfo.Text = text;
             }
         }
 
-        private void OnUpdateClick(object e, EventArgs o)
+        private void OnUpdateClick(object sender, EventArgs e)
         {
             int id = cboId.SelectedIndex;
             if (!Fits(txtInfo.Text))
@@ -212,12 +212,12 @@ namespace homepage.View.RTU
             dgvView.Rows[id].Cells[1].Value = messages[id];
         }
 
-        private void OnCancelClick(object e, EventArgs o)
+        private void OnCancelClick(object sender, EventArgs e)
         {
             txtInfo.Text = messages[cboId.SelectedIndex];
         }
 
-        private void OnReadClick(object e, EventArgs o)
+        private void OnReadClick(object sender, EventArgs e)
         {
             if (CanRead((short)cboId.SelectedIndex) && ParamController.ReadBlock(regstart, regnum))
             {
@@ -226,7 +226,7 @@ namespace homepage.View.RTU
             }
         }
 
-        private void OnWriteClick(object e, EventArgs o)
+        private void OnWriteClick(object sender, EventArgs e)
         {
             if (CanWrite((short)cboId.SelectedIndex) && ParamController.WriteBlock(regstart, listtobyte()))
             {
@@ -235,13 +235,13 @@ namespace homepage.View.RTU
             }
         }
 
-        private void OnIdChanged(object e, EventArgs o)
+        private void OnIdChanged(object sender, EventArgs e)
         {
             txtInfo.Text = messages[cboId.SelectedIndex];
-            OnInfoTextChanged(e, o);
+            OnInfoTextChanged(sender, e);
         }
 
-        private void OnFormClosed(object e, EventArgs o)
+        private void OnFormClosed(object sender, EventArgs e)
         {
             timer.Enabled = false;
         }
@@ -433,7 +433,7 @@ namespace homepage.View.RTU
             this.ResumeLayout(false);
         }
 
-        private void OnInfoTextChanged(object e, EventArgs o)
+        private void OnInfoTextChanged(object sender, EventArgs e)
         {
             UpdateRemainWords((short)gb2312.GetByteCount(txtInfo.Text));
         }
