@@ -12,38 +12,38 @@ namespace Tags
         /// <summary>
         /// These seven signed fields each span -32768 to 32767.
         /// </summary>
-        private Int16 channelId;
+        private Int16 port;
         private Int16 sampleRate;
         private Int16 gain;
-        private Int16 offset;
-        private Int16 threshold;
-        private Int16 status;
-        private Int16 mode;
+        private Int16 hrid;
+        private Int16 sfmrd;
+        private Int16 functionCode;
+        private Int16 protocolStandard;
         /// <summary>
-        /// Address and length are unsigned and span 0 to 65535.
+        /// The slave address and register number are unsigned and span 0 to 65535.
         /// </summary>
-        private ushort address;
-        private ushort length;
+        private ushort slaveAddress;
+        private ushort registerNum;
 
-        public ParameterBlock(Int16 channelId, Int16 sampleRate, Int16 gain,
-            Int16 offset, Int16 threshold, Int16 status,
-            Int16 mode, ushort address, ushort length)
+        public ParameterBlock(Int16 port, Int16 sampleRate, Int16 gain,
+            Int16 hrid, Int16 sfmrd, Int16 functionCode,
+            Int16 protocolStandard, ushort slaveAddress, ushort registerNum)
         {
-            this.channelId = channelId;
+            this.port = port;
             this.sampleRate = sampleRate;
             this.gain = gain;
-            this.offset = offset;
-            this.threshold = threshold;
-            this.status = status;
-            this.mode = mode;
-            this.address = address;
-            this.length = length;
+            this.hrid = hrid;
+            this.sfmrd = sfmrd;
+            this.functionCode = functionCode;
+            this.protocolStandard = protocolStandard;
+            this.slaveAddress = slaveAddress;
+            this.registerNum = registerNum;
         }
 
-        public Int16 ChannelId
+        public Int16 Port
         {
-            get { return channelId; }
-            set { channelId = value; }
+            get { return port; }
+            set { port = value; }
         }
         public Int16 SampleRate
         {
@@ -55,35 +55,35 @@ namespace Tags
             get { return gain; }
             set { gain = value; }
         }
-        public Int16 Offset
+        public Int16 HRID
         {
-            get { return offset; }
-            set { offset = value; }
+            get { return hrid; }
+            set { hrid = value; }
         }
-        public Int16 Threshold
+        public Int16 SFMRD
         {
-            get { return threshold; }
-            set { threshold = value; }
+            get { return sfmrd; }
+            set { sfmrd = value; }
         }
-        public Int16 Status
+        public Int16 FunctionCode
         {
-            get { return status; }
-            set { status = value; }
+            get { return functionCode; }
+            set { functionCode = value; }
         }
-        public Int16 Mode
+        public Int16 ProtocolStandard
         {
-            get { return mode; }
-            set { mode = value; }
+            get { return protocolStandard; }
+            set { protocolStandard = value; }
         }
-        public ushort Address
+        public ushort SlaveAddress
         {
-            get { return address; }
-            set { address = value; }
+            get { return slaveAddress; }
+            set { slaveAddress = value; }
         }
-        public ushort Length
+        public ushort RegisterNum
         {
-            get { return length; }
-            set { length = value; }
+            get { return registerNum; }
+            set { registerNum = value; }
         }
     }
 }

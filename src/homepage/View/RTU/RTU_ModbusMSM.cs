@@ -79,13 +79,13 @@ namespace homepage.View.RTU
             for (int p = 0; p < dst.Length; p += EntrySize)
             {
                 ParameterBlock t = Entry(first + p / EntrySize);
-                dst[p] = (byte)t.ChannelId;
-                dst[p + 1] = (byte)t.Mode;
-                dst[p + 2] = (byte)t.Status;
-                dst[p + 3] = (byte)t.Address;
-                Put(dst, p + 4, t.Length);
-                Put(dst, p + 6, (ushort)t.Offset);
-                Put(dst, p + 8, (ushort)t.Threshold);
+                dst[p] = (byte)t.Port;
+                dst[p + 1] = (byte)t.ProtocolStandard;
+                dst[p + 2] = (byte)t.FunctionCode;
+                dst[p + 3] = (byte)t.SlaveAddress;
+                Put(dst, p + 4, t.RegisterNum);
+                Put(dst, p + 6, (ushort)t.HRID);
+                Put(dst, p + 8, (ushort)t.SFMRD);
             }
             return dst;
         }
@@ -100,13 +100,13 @@ namespace homepage.View.RTU
             for (int p = 0; p < src.Length; p += EntrySize)
             {
                 ParameterBlock t = Entry(first + p / EntrySize);
-                t.ChannelId = src[p];
-                t.Mode = src[p + 1];
-                t.Status = src[p + 2];
-                t.Address = src[p + 3];
-                t.Length = Get(src, p + 4);
-                t.Offset = (short)Get(src, p + 6);
-                t.Threshold = (short)Get(src, p + 8);
+                t.Port = src[p];
+                t.ProtocolStandard = src[p + 1];
+                t.FunctionCode = src[p + 2];
+                t.SlaveAddress = src[p + 3];
+                t.RegisterNum = Get(src, p + 4);
+                t.HRID = (short)Get(src, p + 6);
+                t.SFMRD = (short)Get(src, p + 8);
             }
             return true;
         }
@@ -122,8 +122,7 @@ namespace homepage.View.RTU
             return (ushort)(src[p] << 8 | src[p + 1]);
         }
 
-        // 条目存于 DeviceStore.Tags（端口->ChannelId，协议标准->Mode，功能码->Status，
-        // 从站地址->Address，寄存器号->Length，HRID->Offset，SFMRD->Threshold），首次用到时建齐
+        // 条目存于 DeviceStore.Tags，首次用到时建齐
         private static ParameterBlock Entry(int i)
         {
             while (DeviceStore.Tags.Count < listnum)
@@ -152,9 +151,9 @@ namespace homepage.View.RTU
             for (int i = first; i < first + count; i++)
             {
                 ParameterBlock t = Entry(i);
-                dgvView.Rows[i].SetValues((i + 1).ToString(), ItemText(cboModbusMSMPort, t.ChannelId),
-                    ItemText(cboProtStan, t.Mode), t.Status.ToString("00"), t.Address.ToString(),
-                    t.Length.ToString(), ((ushort)t.Offset).ToString(), ((ushort)t.Threshold).ToString());
+                dgvView.Rows[i].SetValues((i + 1).ToString(), ItemText(cboModbusMSMPort, t.Port),
+                    ItemText(cboProtStan, t.ProtocolStandard), t.FunctionCode.ToString("00"), t.SlaveAddress.ToString(),
+                    t.RegisterNum.ToString(), ((ushort)t.HRID).ToString(), ((ushort)t.SFMRD).ToString());
             }
         }
 
@@ -172,13 +171,13 @@ namespace homepage.View.RTU
         private void ShowEntry(int i)
         {
             ParameterBlock t = Entry(i);
-            cboModbusMSMPort.SelectedIndex = ItemIndex(cboModbusMSMPort, t.ChannelId);
-            cboProtStan.SelectedIndex = ItemIndex(cboProtStan, t.Mode);
-            cboFunctionCode.SelectedIndex = cboFunctionCode.Items.IndexOf(t.Status.ToString("00"));
-            txtSlaveAddre.Text = t.Address.ToString();
-            txtRegisterNum.Text = t.Length.ToString();
-            txtHRID.Text = ((ushort)t.Offset).ToString();
-            txtSFMRD.Text = ((ushort)t.Threshold).ToString();
+            cboModbusMSMPort.SelectedIndex = ItemIndex(cboModbusMSMPort, t.Port);
+            cboProtStan.SelectedIndex = ItemIndex(cboProtStan, t.ProtocolStandard);
+            cboFunctionCode.SelectedIndex = cboFunctionCode.Items.IndexOf(t.FunctionCode.ToString("00"));
+            txtSlaveAddre.Text = t.SlaveAddress.ToString();
+            txtRegisterNum.Text = t.RegisterNum.ToString();
+            txtHRID.Text = ((ushort)t.HRID).ToString();
+            txtSFMRD.Text = ((ushort)t.SFMRD).ToString();
         }
 
         // 编辑框的值都合法时存入当前条目并刷新表格，否则提示用户、不改条目
@@ -199,13 +198,13 @@ namespace homepage.View.RTU
                 return false;
             }
             ParameterBlock t = Entry(i);
-            t.ChannelId = (short)cboModbusMSMPort.SelectedIndex;
-            t.Mode = (short)cboProtStan.SelectedIndex;
-            t.Status = short.Parse((string)cboFunctionCode.SelectedItem);
-            t.Address = slave;
-            t.Length = reg;
-            t.Offset = (short)hrid;
-            t.Threshold = (short)sfmrd;
+            t.Port = (short)cboModbusMSMPort.SelectedIndex;
+            t.ProtocolStandard = (short)cboProtStan.SelectedIndex;
+            t.FunctionCode = short.Parse((string)cboFunctionCode.SelectedItem);
+            t.SlaveAddress = slave;
+            t.RegisterNum = reg;
+            t.HRID = (short)hrid;
+            t.SFMRD = (short)sfmrd;
             SetDataGridView(i < listnum1 ? (short)1 : (short)2);
             return true;
         }
@@ -255,8 +254,8 @@ namespace homepage.View.RTU
                 return;
             }
             ParameterBlock s = Entry(i);
-            DeviceStore.Tags[i + 1] = new ParameterBlock(s.ChannelId, s.SampleRate, s.Gain, s.Offset,
-                s.Threshold, s.Status, s.Mode, s.Address, s.Length);
+            DeviceStore.Tags[i + 1] = new ParameterBlock(s.Port, s.SampleRate, s.Gain, s.HRID,
+                s.SFMRD, s.FunctionCode, s.ProtocolStandard, s.SlaveAddress, s.RegisterNum);
             SetDataGridView(i + 1 < listnum1 ? (short)1 : (short)2);
             cboId.SelectedIndex = i + 1;
         }
