@@ -27,7 +27,7 @@ namespace homepage.View.SERIAL
 		//接收字节数
 		long receiveByteNum = 0;
 		//串口接收数据信息 
-		StringBuilder receiveDateStrings=new StringBuilder();
+		StringBuilder receiveDataStrings=new StringBuilder();
 		//输入字节集合
 		List<byte> inList = new List<byte>();
         //实际输入字节集合 可以作形态检查与转义等操作
@@ -342,11 +342,9 @@ namespace homepage.View.SERIAL
 		/// <param name="e"></param>
 		void cbSerialPortIDSelect(object o, EventArgs e)
 		{
-			string id;
 			// The port name is the text before the first space, so "COM3 USB Serial" gives "COM3".
 			// A null SelectedItem throws here.
-			string[] ary = cb_SerialPortID.SelectedItem.ToString().Split(' ');
-			id = ary[0];
+			string id = cb_SerialPortID.SelectedItem.ToString().Split(' ')[0];
 			serialPort_port.PortName = id;
 			tbSeleteComCommName.Text = id;
 		}
@@ -363,18 +361,13 @@ namespace homepage.View.SERIAL
 			{
                 // Each character read is narrowed to one byte before framing. This handler runs on
                 // the SerialPort event thread, not the UI thread, so it must not touch controls.
-                char ch = Convert.ToChar(serialPort_port.ReadChar());
-                byte input = (byte)ch;
+                byte input = (byte)serialPort_port.ReadChar();
                 Console.Write("Port:[{0}]", input);
                 inList.Add(input);
                 #region 形态检查
                 if(inList.Count >= 1)
                 {
-                    List<byte> packetHead = new List<byte>();
-                    packetHead.Add(0xAA);
-                    packetHead.Add(device.shellPackHead[1]);
-                    packetHead.Add(device.shellPackHead[2]);
-                    if (packetHead[0] == inList[0])
+                    if (device.shellPackHead[0] == inList[0])
                     {
                         if (inList.Count == 1)
                         {
@@ -389,7 +382,7 @@ namespace homepage.View.SERIAL
                             // Header bytes 1 and 2 must equal device.shellPackHead[1] and [2]. On
                             // a mismatch the partial frame is dropped and the mismatching byte is
                             // not rechecked as a new start.
-                            if (packetHead[1] != inList[1])
+                            if (device.shellPackHead[1] != inList[1])
                             {
                                 inList.Clear();
                             }
@@ -397,7 +390,7 @@ namespace homepage.View.SERIAL
                         }
                         else if (inList.Count == 3)
                         {
-                            if (packetHead[2] != inList[2])
+                            if (device.shellPackHead[2] != inList[2])
                                 inList.Clear();
                         }
                         else if (inList.Count == 4)
@@ -442,12 +435,12 @@ namespace homepage.View.SERIAL
 		/// <summary>
 		/// 发送串口要发送的数据,参数:字节类型数据
 		/// </summary>
-		/// <param name="date">  ＊表示发送字节数据数组</param>
+		/// <param name="data">  ＊表示发送字节数据数组</param>
 		/// <returns></returns>
-		public static bool port_Send(byte[] date)
+		public static bool port_Send(byte[] data)
 		{
 			//判断发送数据是否为空
-			if(date== null)
+			if(data== null)
 			{
 				return false;
 			}
@@ -455,7 +448,7 @@ namespace homepage.View.SERIAL
 			{
 				// The port must already be open. This writes to the static port shared by every
 				// Port form. An empty array passes the null check and sends nothing.
-				serialPort_port.Write(date,0,date.Length);
+				serialPort_port.Write(data,0,data.Length);
 			}
 			return true;
 		}
@@ -500,8 +493,7 @@ namespace homepage.View.SERIAL
 		{
 			// The action is chosen by the button's caption, so changing a caption silently turns
 			// its click into a no-op.
-			string SaveType = ((Button)o).Text;
-			switch (SaveType)
+			switch (((Button)o).Text)
 			{
 				case "保存串口参数信息":
 					//保存设置串口的参数信息，存到ini配置文件中
@@ -539,9 +531,9 @@ namespace homepage.View.SERIAL
 						if(FileHandle.DirIsExists(path))
 						{
 							string serialPortID = serialPortParamSetIni.ReadIni("Serial","comName");
-							FileHandle __FileHandle = new FileHandle();
+							FileHandle fileHandle = new FileHandle();
 							//文件若存在，则并把该log信息归入该log文件中；文件不存在，则创建该日志文件，然后将该log信息归入该log文件中；
-							__FileHandle.append(path, serialPortID.Remove(serialPortID.IndexOf('\n'),1) + DateTime.Now.ToString("_yy-MM-dd_HH-mm-ss_ms") + ".txt",receiveDateStrings + "\n");
+							fileHandle.append(path, serialPortID.Remove(serialPortID.IndexOf('\n'),1) + DateTime.Now.ToString("_yy-MM-dd_HH-mm-ss_ms") + ".txt",receiveDataStrings + "\n");
 						}
 						else
 						{
@@ -566,9 +558,9 @@ namespace homepage.View.SERIAL
 						if(FileHandle.DirIsExists(path))
 						{
 							string serialPortID = serialPortParamSetIni.ReadIni("Serial","comName");
-							FileHandle __FileHandle = new FileHandle();
+							FileHandle fileHandle = new FileHandle();
 							//文件若存在，则并把该log信息归入该log文件中；文件不存在，则创建该日志文件，然后将该log信息归入该log文件中；
-							__FileHandle.append(path, serialPortID.Remove(serialPortID.IndexOf('\n'),1)+"_"+ DateTime.Now.ToString("yy-MM-dd_HH-mm-ss_ms") + ".txt","串口:" + serialPortID +",向测试仪发送命令字符:" + tb_sDataByManualOpenPort.Text);
+							fileHandle.append(path, serialPortID.Remove(serialPortID.IndexOf('\n'),1)+"_"+ DateTime.Now.ToString("yy-MM-dd_HH-mm-ss_ms") + ".txt","串口:" + serialPortID +",向测试仪发送命令字符:" + tb_sDataByManualOpenPort.Text);
 						}
 						else
 						{
@@ -1030,7 +1022,7 @@ namespace homepage.View.SERIAL
 			this.cbAutoScrollReceiveInfo.Text = "自动滚动";
 			this.cbAutoScrollReceiveInfo.UseVisualStyleBackColor = false;
 			this.cbAutoScrollReceiveInfo.Visible = false;
-			this.cbAutoScrollReceiveInfo.CheckedChanged += new System.EventHandler(this.serialPortSetManualReceiveVisibleFunction);
+			this.cbAutoScrollReceiveInfo.CheckedChanged += new System.EventHandler(this.cbAutoScrollReceiveInfo_CheckedChanged);
 			// 
 			// tbSeleteComCommName
 			// 
@@ -1060,7 +1052,7 @@ namespace homepage.View.SERIAL
 			this.Controls.Add(this.gb_serialPortInformation);
 			this.Name = "Port";
 			this.Text = "串口参数调整界面";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.btnCloseClick);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Port_FormClosing);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 			// 加载串口参数内容（先扫描，保存的串口名才能在下拉框中选中）
@@ -1120,7 +1112,7 @@ namespace homepage.View.SERIAL
 		/// <summary>
 		/// 关闭窗口时关闭串口
 		/// </summary>
-		void btnCloseClick(object o, FormClosingEventArgs e)
+		void Port_FormClosing(object o, FormClosingEventArgs e)
 		{
 			//退出当前界面时 关闭串口
 			if (serialPort_port != null && serialPort_port.IsOpen == true)
@@ -1136,7 +1128,7 @@ namespace homepage.View.SERIAL
 		/// </summary>
 		/// <param name="o"></param>
 		/// <param name="e"></param>
-		void serialPortSetManualReceiveVisibleFunction(object o, EventArgs e)
+		void cbAutoScrollReceiveInfo_CheckedChanged(object o, EventArgs e)
 		{
 			if(cbAutoScrollReceiveInfo.CheckState==CheckState.Unchecked)
 			{
