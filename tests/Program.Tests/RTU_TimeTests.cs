@@ -70,7 +70,7 @@ namespace Program.Tests
             Assert.Equal(data, RTU_Time.listtobyte());
             Assert.Equal(new DateTime(9997, 12, 31, 23, 59, 59), RTU_Time.starttime[1]);
             Assert.False(RTU_Time.bytetolist(new byte[109]));
-            Assert.False(RTU_Time.bytetolist2(new byte[8]));
+            Assert.False(RTU_Time.bytetoclock(new byte[8]));
         }
 
         [Fact]

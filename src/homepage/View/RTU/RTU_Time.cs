@@ -20,10 +20,10 @@ namespace homepage.View.RTU
 		public static byte listnum = 2;
 		//两组（采集、发送）的设置，离开页面后保留；每组 7 行的星期、时、分依次存于 times
 		public static DateTime[] starttime = { DateTime.Today, DateTime.Today };
-		public static byte[] wakemode = new byte[2];
-		public static ushort[] interval = new ushort[2];
-		public static byte[] timenum = new byte[2];
-		public static byte[,] times = new byte[2, 21];
+		public static byte[] wakemode = new byte[listnum];
+		public static ushort[] interval = new ushort[listnum];
+		public static byte[] timenum = new byte[listnum];
+		public static byte[,] times = new byte[listnum, 21];
 		//设备时钟在参数区中的位置：年高、年低、月、日、时、分、秒
 		public static uint clockstart = 3950u;
 		public static DateTime clocktime;
@@ -155,7 +155,7 @@ namespace homepage.View.RTU
 		private void InitComBox()
 		{
 			string[] week = { "每天", "星期一", "星期二", "星期三", "星期四", "星期五", "星期六", "星期日" };
-			for (int g = 0; g < 2; g++)
+			for (int g = 0; g < listnum; g++)
 			{
 				((ComboBox)heads[g, 1]).Items.AddRange(new object[] { "间隔唤醒", "定时唤醒" });
 				for (int n = 0; n <= 7; n++)
@@ -171,7 +171,7 @@ namespace homepage.View.RTU
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitFormValue()
 		{
-			for (int g = 0; g < 2; g++)
+			for (int g = 0; g < listnum; g++)
 			{
 				((DateTimePicker)heads[g, 0]).Value = starttime[g];
 				Pick(heads[g, 1], wakemode[g]);
@@ -196,8 +196,8 @@ namespace homepage.View.RTU
 		//表单 → 静态设置；有空、非数字或越界的输入时提示用户、返回 false，什么都不改
 		private bool FormToList()
 		{
-			int[,] v = new int[2, 22];
-			for (int g = 0; g < 2; g++)
+			int[,] v = new int[listnum, 22];
+			for (int g = 0; g < listnum; g++)
 			{
 				string name = heads[g, 0].Parent.Text + " ";
 				if (!Num(heads[g, 2], 65535, name + "间隔时间", out v[g, 21]))
@@ -210,7 +210,7 @@ namespace homepage.View.RTU
 						return false;
 				}
 			}
-			for (int g = 0; g < 2; g++)
+			for (int g = 0; g < listnum; g++)
 			{
 				starttime[g] = ((DateTimePicker)heads[g, 0]).Value;
 				wakemode[g] = (byte)Math.Max(0, ((ComboBox)heads[g, 1]).SelectedIndex);
@@ -380,13 +380,13 @@ namespace homepage.View.RTU
 			if (wupdataflag == 2 && (data = ParamController.TakeBlock(clockstart)) != null)
 			{
 				wupdataflag = 0;
-				if (bytetolist2(data))
+				if (bytetoclock(data))
 					MessageBox.Show("校时成功！设备时间：" + clocktime.ToString("yyyy-MM-dd HH:mm:ss"), "提示");
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public static bool bytetolist2(byte[] src)
+		public static bool bytetoclock(byte[] src)
 		{
 			//设备时钟的 7 字节 → clocktime
 			if (src == null || src.Length != 7)
