@@ -100,7 +100,7 @@ namespace Program.Tests
         {
             Records.Clear();
             RTU_Timing page = Open();
-            UiHelper.Call(page, "dgvYJSSetting_CellMouseUp", page.dgvView, new DataGridViewCellEventArgs(0, 40));
+            UiHelper.Call(page, "dgvView_CellMouseUp", page.dgvView, new DataGridViewCellEventArgs(0, 40));
             Assert.Equal(40, page.cboId.SelectedIndex);
             Period(page).SelectedIndex = 1;
             UiHelper.Click(page, "btnCancel");

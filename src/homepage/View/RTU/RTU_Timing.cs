@@ -150,7 +150,7 @@ namespace homepage.View.RTU
         /// </summary>
         public ComboBox cboId;
 
-        public Label lblModbusMSMSerialNum;
+        public Label lblTotal;
 
         public DateTimePicker dtpDEndTime4;
 
@@ -322,7 +322,7 @@ namespace homepage.View.RTU
         {
         }
 
-        private void dgvYJSSetting_CellMouseUp(object sender, DataGridViewCellEventArgs e)
+        private void dgvView_CellMouseUp(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex >= 0)
             {
@@ -500,7 +500,7 @@ namespace homepage.View.RTU
             this.cboId = new System.Windows.Forms.ComboBox();
             this.cboPeriod = new System.Windows.Forms.ComboBox();
             this.lblId = new System.Windows.Forms.Label();
-            this.lblModbusMSMSerialNum = new System.Windows.Forms.Label();
+            this.lblTotal = new System.Windows.Forms.Label();
             this.label143 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label8 = new System.Windows.Forms.Label();
@@ -563,7 +563,7 @@ namespace homepage.View.RTU
             // 
             this.groupBox1.Controls.Add(this.lblId);
             this.groupBox1.Controls.Add(this.cboId);
-            this.groupBox1.Controls.Add(this.lblModbusMSMSerialNum);
+            this.groupBox1.Controls.Add(this.lblTotal);
             this.groupBox1.Controls.Add(this.label143);
             this.groupBox1.Controls.Add(this.cboPeriod);
             this.groupBox1.Controls.Add(this.gbxDateTime);
@@ -597,11 +597,11 @@ namespace homepage.View.RTU
             this.cboId.Size = new System.Drawing.Size(60, 20);
             this.cboId.SelectedIndexChanged += new System.EventHandler(this.cboId_SelectedIndexChanged);
             // 
-            // lblModbusMSMSerialNum
+            // lblTotal
             // 
-            this.lblModbusMSMSerialNum.AutoSize = true;
-            this.lblModbusMSMSerialNum.Location = new System.Drawing.Point(115, 24);
-            this.lblModbusMSMSerialNum.Text = "共156条";
+            this.lblTotal.AutoSize = true;
+            this.lblTotal.Location = new System.Drawing.Point(115, 24);
+            this.lblTotal.Text = "共156条";
             // 
             // label143
             // 
@@ -981,7 +981,7 @@ namespace homepage.View.RTU
             this.dgvView.RowHeadersVisible = false;
             this.dgvView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgvView.Size = new System.Drawing.Size(1050, 278);
-            this.dgvView.CellMouseUp += (s, a) => this.dgvYJSSetting_CellMouseUp(s, new System.Windows.Forms.DataGridViewCellEventArgs(a.ColumnIndex, a.RowIndex));
+            this.dgvView.CellMouseUp += (s, a) => this.dgvView_CellMouseUp(s, new System.Windows.Forms.DataGridViewCellEventArgs(a.ColumnIndex, a.RowIndex));
             // 
             // dataGridViewTextBoxColumn1
             // 
