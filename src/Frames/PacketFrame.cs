@@ -14,7 +14,7 @@ namespace Frames
     class PacketFrame
     {
         short _length;
-        object _data;
+        byte[] _data;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PacketFrame(short length, byte[] data)
@@ -38,7 +38,7 @@ namespace Frames
         [MethodImpl(MethodImplOptions.NoInlining)]
         public byte[] Data()
         {
-            return this._data as byte[];
+            return this._data;
         }
 
         /// <summary>

@@ -354,40 +354,37 @@ namespace homepage
         //跳转至数据通道页
         private void btnDTU_Click(object sender, EventArgs e)
         {
-            Form frmDTU = new homepage.View.DTU.btnDTUParamSet();
-            dtu = frmDTU as homepage.View.DTU.btnDTUParamSet;
+            dtu = new homepage.View.DTU.btnDTUParamSet();
             // A form must stop being top level before it can be added to a panel, or the add
             // throws.
-            frmDTU.TopLevel = false;
+            dtu.TopLevel = false;
             // Each click builds a fresh page; the previous one is disposed, so only one page is in
             // the panel and no window handles pile up.
             while (this.panelDesktop.Controls.Count > 0) this.panelDesktop.Controls[0].Dispose();  //释放上一页
             this.panelDesktop.Controls.Clear();  //先清空容器再Add                
-            this.panelDesktop.Controls.Add(frmDTU);
-            frmDTU.Show();
+            this.panelDesktop.Controls.Add(dtu);
+            dtu.Show();
         }
         //跳转至RTU参数设置页
         private void btnRTU_Click(object sender, EventArgs e)
         {
-            Form frmRTU = new homepage.View.RTU.RTUParamSet();
-            rtu = frmRTU as homepage.View.RTU.RTUParamSet;
-            frmRTU.TopLevel = false;
+            rtu = new homepage.View.RTU.RTUParamSet();
+            rtu.TopLevel = false;
             while (this.panelDesktop.Controls.Count > 0) this.panelDesktop.Controls[0].Dispose();  //释放上一页
             this.panelDesktop.Controls.Clear();  //先清空容器再Add                
-            this.panelDesktop.Controls.Add(frmRTU);
-            frmRTU.Show();
+            this.panelDesktop.Controls.Add(rtu);
+            rtu.Show();
         }
 
         //跳转至串口通信页
         private void btn_communicat_Click(object sender, EventArgs e)
         {
-            Form frmPort = new homepage.View.SERIAL.Port();
-            port = frmPort as homepage.View.SERIAL.Port;
-            frmPort.TopLevel = false;
+            port = new homepage.View.SERIAL.Port();
+            port.TopLevel = false;
             while (this.panelDesktop.Controls.Count > 0) this.panelDesktop.Controls[0].Dispose();  //释放上一页
             this.panelDesktop.Controls.Clear();  //先清空容器再Add                
-            this.panelDesktop.Controls.Add(frmPort);
-            frmPort.Show();
+            this.panelDesktop.Controls.Add(port);
+            port.Show();
         }
         #endregion
     }

@@ -21,7 +21,7 @@ namespace homepage.Controller.Instru
         {
             int dataLen = data == null ? 0 : count;
             byte[] frame = new byte[9 + dataLen];
-            frame[0] = 0xAA;
+            frame[0] = device.shellPackHead[0];
             frame[1] = device.shellPackHead[1];
             frame[2] = device.shellPackHead[2];
             frame[3] = (byte)(8 + dataLen);
@@ -42,7 +42,7 @@ namespace homepage.Controller.Instru
         /// </summary>
         public static bool IsValid(List<byte> frame)
         {
-            if (frame.Count < 9 || frame[0] != 0xAA || frame[1] != device.shellPackHead[1] || frame[2] != device.shellPackHead[2] || frame[3] != frame.Count - 1)
+            if (frame.Count < 9 || frame[0] != device.shellPackHead[0] || frame[1] != device.shellPackHead[1] || frame[2] != device.shellPackHead[2] || frame[3] != frame.Count - 1)
             {
                 return false;
             }

@@ -138,7 +138,7 @@ namespace homepage.View.RTU
             {
                 cboId.Items.Add(i.ToString());
             }
-            dgvView.Rows.Add((int)listnum);
+            dgvView.Rows.Add(listnum);
             SetDataGridView(1);
             SetDataGridView(2);
             cboId.SelectedIndex = 0;
