@@ -26,6 +26,25 @@ namespace Program.Tests
             Assert.Equal(data, read);
         }
 
+        [Fact]
+        public void PortClosedAndReopenedAtOnceStillFramesEveryAnswer()
+        {
+            Port port = UiHelper.OpenStandInPort();
+            port.OpenSerialPort();
+            port.OpenSerialPort();
+            byte[] data = new byte[4800];
+            new Random(8).NextBytes(data);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.True(ParamController.WriteBlock(20000, data));
+                Assert.True(UiHelper.WaitFor(() => ParamController.TakeBlock(20000) != null));
+                Assert.True(ParamController.ReadBlock(20000, 4800));
+                byte[] read = null;
+                Assert.True(UiHelper.WaitFor(() => (read = ParamController.TakeBlock(20000)) != null));
+                Assert.Equal(data, read);
+            }
+        }
+
         static void Queue(byte[] frame)
         {
             lock (CommVariable.cmdpackLock) CommVariable.readlist_recamda.Add(new List<byte>(frame));

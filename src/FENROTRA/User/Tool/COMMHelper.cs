@@ -44,9 +44,10 @@ namespace FENROTRA.User.Tool
             // Mono 从不触发 DataReceived：后台轮询，有数据时交给串口已注册的接收处理函数
             if (Type.GetType("Mono.Runtime") != null)
             {
-                Thread poll = new Thread(PollDataReceived);
+                Stream stream = port.BaseStream;
+                Thread poll = new Thread(delegate () { PollDataReceived(port, stream); });
                 poll.IsBackground = true;
-                poll.Start(port);
+                poll.Start();
             }
             return openCOMMStatus.SUC;
         }
@@ -59,15 +60,22 @@ namespace FENROTRA.User.Tool
             }
         }
 
-        private static void PollDataReceived(object o)
+        /// <summary>
+        /// 只轮询这一次打开（stream）：串口关闭后即使随即重新打开，也由新的轮询线程接手，
+        /// 两个线程不会同时进入接收处理函数
+        /// </summary>
+        private static void PollDataReceived(SerialPort port, Stream stream)
         {
-            SerialPort port = (SerialPort)o;
             MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.Instance | BindingFlags.NonPublic, null, new Type[] { typeof(SerialDataReceivedEventArgs) }, null);
             object[] args = { Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { SerialData.Chars }, null) };
             while (port.IsOpen)
             {
                 try
                 {
+                    if (port.BaseStream != stream)
+                    {
+                        return;
+                    }
                     if (port.BytesToRead > 0)
                     {
                         raise.Invoke(port, args);
